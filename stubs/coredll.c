@@ -21,8 +21,9 @@ static int count(void) {
 
 // Whether LED LedNum is one of the n; EINVAL when not.
 static int exists(NLED_SETTINGS_INFO *info, int n) {
-    if (n >= 0 && (info->LedNum < 0 || info->LedNum >= n)) errno = EINVAL;
-    return info->LedNum >= 0 && info->LedNum < n;
+    if (info->LedNum >= 0 && info->LedNum < n) return 1;
+    if (n >= 0) errno = EINVAL;
+    return 0;
 }
 
 int NLedGetDeviceInfo(short nID, NLED_SETTINGS_INFO *info) {
